@@ -117,6 +117,6 @@ namespace Microsoft.Office.Interop.Word
 
 	public class Options
 	{
-		public bool WarnBeforeSavingPrintingSendingMarkup { get; set; } = true;
+		public bool WarnBeforeSavingPrintingSendingMarkup { get; set; }
 	}
 }

@@ -39,7 +39,7 @@ namespace DorraTia.Tests
 		private string WriteFile(string name)
 		{
 			string path = Path.Combine(this.Folder, name);
-			System.IO.File.WriteAllText(path, "text");
+			File.WriteAllText(path, "text");
 			return path;
 		}
 
@@ -72,7 +72,7 @@ namespace DorraTia.Tests
 		{
 			string output = this.WriteFile("out.txt");
 			CompareUtils.Convert(this.WriteFile("old.pdf"), this.WriteFile("new.txt"), output);
-			Assert.False(System.IO.File.Exists(output));
+			Assert.False(File.Exists(output));
 			string folder = Path.Combine(this.Folder, "missing");
 			CompareUtils.Convert(this.WriteFile("old.pdf"), this.WriteFile("new.txt"), Path.Combine(folder, "out.txt"));
 			Assert.True(Directory.Exists(folder));
