@@ -76,6 +76,8 @@ namespace DorraTia.Tests
 			string folder = Path.Combine(this.Folder, "missing");
 			CompareUtils.Convert(this.WriteFile("old.pdf"), this.WriteFile("new.txt"), Path.Combine(folder, "out.txt"));
 			Assert.True(Directory.Exists(folder));
+			// A bare file name lies in the current folder, which needs no creating.
+			Assert.Equal("2", CompareUtils.Convert(this.WriteFile("old.pdf"), this.WriteFile("new.txt"), Path.GetRandomFileName()));
 		}
 	}
 }

@@ -61,12 +61,12 @@ namespace DorraTia.Utils
 							return result;
 						}
 					}
-					flag = !System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(tempfile));
+					flag = !System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(tempfile)));
 					if (flag)
 					{
 						try
 						{
-							System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(tempfile));
+							System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(tempfile)));
 						}
 						catch (Exception ex2)
 						{
