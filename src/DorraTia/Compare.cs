@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using DorraTia.Enums;
 using DorraTia.Utils;
@@ -33,9 +32,9 @@ namespace DorraTia
 				this.InitializeComponent();
 				this.Args = args;
 			}
-			catch (Exception expr_15)
+			catch (Exception ex)
 			{
-				MessageBox.Show(expr_15.ToString());
+				MessageBox.Show(ex.ToString());
 			}
 		}
 
@@ -48,8 +47,8 @@ namespace DorraTia
 			bool flag = !completed;
 			if (flag)
 			{
-				flag = !changecompletedpercentage;
-				if (!flag)
+				flag = changecompletedpercentage;
+				if (flag)
 				{
 					this.pgbStatus.Value = completedpercentage;
 				}
