@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Runtime.CompilerServices;
 
 namespace DorraTia.Utils
 {
@@ -16,18 +15,16 @@ namespace DorraTia.Utils
 		public static string Convert(string publishedfile, string currentfile, string tempfile)
 		{
 			Utils.SendProgressMessage(5, true, "Checking files");
-			List<string> list = new List<string>();
-			list.Add(".doc");
-			list.Add(".docx");
-			list.Add(".txt");
-			List<string> list2 = list;
-			List<string> list3 = new List<string>();
-			list3.Add(".xls");
-			list3.Add(".xlsx");
-			List<string> list4 = list3;
+			List<string> wordExtensions = new List<string>();
+			wordExtensions.Add(".doc");
+			wordExtensions.Add(".docx");
+			wordExtensions.Add(".txt");
+			List<string> excelExtensions = new List<string>();
+			excelExtensions.Add(".xls");
+			excelExtensions.Add(".xlsx");
 			// Extensions are lower-cased so ".DOCX" matches the allowed list.
-			string text = (System.IO.Path.GetExtension(publishedfile) ?? "").ToLower();
-			string text2 = (System.IO.Path.GetExtension(currentfile) ?? "").ToLower();
+			string publishedExtension = (System.IO.Path.GetExtension(publishedfile) ?? "").ToLower();
+			string currentExtension = (System.IO.Path.GetExtension(currentfile) ?? "").ToLower();
 			bool flag = !System.IO.File.Exists(publishedfile);
 			string result;
 			if (flag)
@@ -68,25 +65,24 @@ namespace DorraTia.Utils
 						{
 							System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(tempfile)));
 						}
-						catch (Exception ex2)
+						catch (Exception ex)
 						{
-							Utils.SendCompletedMessage(false, ex2.ToString());
+							Utils.SendCompletedMessage(false, ex.ToString());
 							result = "3";
 							return result;
 						}
 					}
 					Microsoft.Office.Interop.Word.Application application = null;
-					Microsoft.Office.Interop.Word.Document document = null;
-					Microsoft.Office.Interop.Word.Document document2 = null;
-					Microsoft.Office.Interop.Word.Document document3 = null;
+					Microsoft.Office.Interop.Word.Document oldDocument = null;
+					Microsoft.Office.Interop.Word.Document newDocument = null;
+					Microsoft.Office.Interop.Word.Document comparisonDocument = null;
 					// Type.Missing fills optional COM parameters so Word uses its defaults.
 					object missing = System.Type.Missing;
-					string result2;
 					try
 					{
 						// Both files need a Word-readable extension; the spreadsheet list is never
 						// checked.
-						flag = (list2.Contains(text) && list2.Contains(text2));
+						flag = (wordExtensions.Contains(publishedExtension) && wordExtensions.Contains(currentExtension));
 						if (flag)
 						{
 							Utils.SendProgressMessage(5, true, "Starting Word Application");
@@ -95,19 +91,19 @@ namespace DorraTia.Utils
 							// Suppresses dialogs that would block a hidden Word instance with no
 							// one to answer.
 							application.DisplayAlerts = WdAlertLevel.wdAlertsNone;
-							object readOnly = true;
-							object obj = false;
+							object visible = true;
+							object falseValue = false;
 							Utils.SendProgressMessage(20, true, "Open old file");
 							object fileName = publishedfile;
-							// The older file opens read-only; the newer one does not.
-							document = application.Documents.Open(ref fileName, ref missing, ref obj, ref obj, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref readOnly, ref missing, ref missing, ref missing, ref missing);
+							// Both files open writable and are not added to the recent files list.
+							oldDocument = application.Documents.Open(ref fileName, ref missing, ref falseValue, ref falseValue, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref visible, ref missing, ref missing, ref missing, ref missing);
 							Utils.SendProgressMessage(35, true, "Open latest file");
 							fileName = currentfile;
-							document2 = application.Documents.Open(ref fileName, ref missing, ref obj, ref obj, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+							newDocument = application.Documents.Open(ref fileName, ref missing, ref falseValue, ref falseValue, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
 							Utils.SendProgressMessage(50, true, "Compare files");
 							// Differences are marked at word level, with the comparison returned
 							// as a new document.
-							document3 = application.CompareDocuments(document, document2, WdCompareDestination.wdCompareDestinationOriginal, WdGranularity.wdGranularityWordLevel, true, true, true, true, true, true, true, true, true, true, "", false);
+							comparisonDocument = application.CompareDocuments(oldDocument, newDocument, WdCompareDestination.wdCompareDestinationOriginal, WdGranularity.wdGranularityWordLevel, true, true, true, true, true, true, true, true, true, true, "", false);
 							application.ActiveWindow.ActivePane.View.Type = WdViewType.wdPrintView;
 							// The markup warning is turned off only for the save and restored
 							// afterwards only if it was on before.
@@ -118,7 +114,7 @@ namespace DorraTia.Utils
 								application.Options.WarnBeforeSavingPrintingSendingMarkup = false;
 							}
 							fileName = tempfile;
-							document3.SaveAs(ref fileName, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+							comparisonDocument.SaveAs(ref fileName, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
 							flag = warnBeforeSavingPrintingSendingMarkup;
 							if (flag)
 							{
@@ -127,37 +123,36 @@ namespace DorraTia.Utils
 							Utils.SendProgressMessage(65, true, "Close Word Application");
 							// Closing here before opening the result lets the default program open
 							// the file without Word locking it.
-							CompareUtils.CloseDocument(document3);
-							CompareUtils.CloseDocument(document);
-							CompareUtils.CloseDocument(document2);
+							CompareUtils.CloseDocument(comparisonDocument);
+							CompareUtils.CloseDocument(oldDocument);
+							CompareUtils.CloseDocument(newDocument);
 							CompareUtils.CloseApplication(application);
 							Process.Start(tempfile);
 							Utils.SendCompletedMessage(true, "");
-							result2 = "1";
-							return result2;
+							result = "1";
+							return result;
 						}
 						else
 						{
 							Utils.SendCompletedMessage(false, "One of the files has not the correct extension");
-							result2 = "2";
-							return result2;
+							result = "2";
+							return result;
 						}
 					}
-					catch (Exception ex3)
+					catch (Exception ex)
 					{
-						Utils.SendCompletedMessage(false, ex3.ToString());
+						Utils.SendCompletedMessage(false, ex.ToString());
 					}
 					finally
 					{
 						// Runs again after a successful close; the closers tolerate this because
 						// they swallow exceptions.
-						CompareUtils.CloseDocument(document3);
-						CompareUtils.CloseDocument(document);
-						CompareUtils.CloseDocument(document2);
+						CompareUtils.CloseDocument(comparisonDocument);
+						CompareUtils.CloseDocument(oldDocument);
+						CompareUtils.CloseDocument(newDocument);
 						CompareUtils.CloseApplication(application);
 					}
-					result2 = "3";
-					result = result2;
+					result = "3";
 				}
 			}
 			return result;
