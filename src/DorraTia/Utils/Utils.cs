@@ -23,17 +23,16 @@ namespace DorraTia.Utils
 			if (flag)
 			{
 				CompareType compareType = CompareType.NotFound;
-				int num = 0;
+				int type = 0;
 				// The type must parse as an integer, for example "1" maps to WordDocuments.
-				flag = (args.Length > 0 && int.TryParse((args[0] ?? "").ToString(), out num));
+				flag = (args.Length > 0 && int.TryParse(args[0] ?? "", out type));
 				if (flag)
 				{
-					compareType = Utils.ToEnum<CompareType>(num, CompareType.NotFound);
-					CompareType compareType2 = compareType;
+					compareType = Utils.ToEnum<CompareType>(type, CompareType.NotFound);
 					// NotFound covers both 0 and any undefined number.
-					if (compareType2 != CompareType.NotFound)
+					if (compareType != CompareType.NotFound)
 					{
-						if (compareType2 != CompareType.WordDocuments)
+						if (compareType != CompareType.WordDocuments)
 						{
 							Utils.SendCompletedMessage(false, "Unknown parameter 'Type'");
 						}
@@ -85,7 +84,7 @@ namespace DorraTia.Utils
 				{
 					throw new Exception();
 				}
-				result = (T)((object)value);
+				result = (T)value;
 			}
 			catch (Exception)
 			{
