@@ -18,7 +18,7 @@ public class EmbeddedAssembly
 		{
 			EmbeddedAssembly.dic = new Dictionary<string, Assembly>();
 		}
-		byte[] array = null;
+		byte[] assemblyBytes = null;
 		Assembly assembly = null;
 		Assembly executingAssembly = Assembly.GetExecutingAssembly();
 		Stream manifestResourceStream = executingAssembly.GetManifestResourceStream(embeddedResource);
@@ -30,13 +30,13 @@ public class EmbeddedAssembly
 				throw new Exception(embeddedResource + " is not found in Embedded Resources.");
 			}
 			// Assumes a single Read fills the buffer and the resource fits in an int-sized array.
-			array = new byte[(int)manifestResourceStream.Length];
-			manifestResourceStream.Read(array, 0, (int)manifestResourceStream.Length);
+			assemblyBytes = new byte[(int)manifestResourceStream.Length];
+			manifestResourceStream.Read(assemblyBytes, 0, (int)manifestResourceStream.Length);
 			try
 			{
 				// Loading from bytes is tried first; on failure the assembly is written to disk
 				// and loaded from that file.
-				assembly = Assembly.Load(array);
+				assembly = Assembly.Load(assemblyBytes);
 				// Add throws on a duplicate full name, which also routes into the file fallback.
 				EmbeddedAssembly.dic.Add(assembly.FullName, assembly);
 				return;
@@ -55,47 +55,47 @@ public class EmbeddedAssembly
 		}
 		// The temp copy is reused only when its SHA1 hash matches the embedded bytes, so a stale
 		// file is overwritten.
-		bool flag2 = false;
-		string text = "";
-		SHA1CryptoServiceProvider sHA1CryptoServiceProvider = new SHA1CryptoServiceProvider();
+		bool tempFileMatches = false;
+		string tempFile = "";
+		SHA1CryptoServiceProvider sha1 = new SHA1CryptoServiceProvider();
 		try
 		{
-			string text2 = BitConverter.ToString(sHA1CryptoServiceProvider.ComputeHash(array)).Replace("-", string.Empty);
-			text = Path.GetTempPath() + fileName;
-			flag = File.Exists(text);
+			string embeddedHash = BitConverter.ToString(sha1.ComputeHash(assemblyBytes)).Replace("-", string.Empty);
+			tempFile = Path.GetTempPath() + fileName;
+			flag = File.Exists(tempFile);
 			if (flag)
 			{
-				byte[] array2 = File.ReadAllBytes(text);
-				string text3 = BitConverter.ToString(sHA1CryptoServiceProvider.ComputeHash(array2)).Replace("-", string.Empty);
-				flag = (text2 == text3);
+				byte[] tempFileBytes = File.ReadAllBytes(tempFile);
+				string tempFileHash = BitConverter.ToString(sha1.ComputeHash(tempFileBytes)).Replace("-", string.Empty);
+				flag = (embeddedHash == tempFileHash);
 				if (flag)
 				{
-					flag2 = true;
+					tempFileMatches = true;
 				}
 				else
 				{
-					flag2 = false;
+					tempFileMatches = false;
 				}
 			}
 			else
 			{
-				flag2 = false;
+				tempFileMatches = false;
 			}
 		}
 		finally
 		{
-			flag = (sHA1CryptoServiceProvider != null);
+			flag = (sha1 != null);
 			if (flag)
 			{
-				sHA1CryptoServiceProvider.Dispose();
+				sha1.Dispose();
 			}
 		}
-		flag = !flag2;
+		flag = !tempFileMatches;
 		if (flag)
 		{
-			File.WriteAllBytes(text, array);
+			File.WriteAllBytes(tempFile, assemblyBytes);
 		}
-		assembly = Assembly.LoadFile(text);
+		assembly = Assembly.LoadFile(tempFile);
 		EmbeddedAssembly.dic.Add(assembly.FullName, assembly);
 	}
 
